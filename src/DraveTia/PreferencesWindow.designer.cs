@@ -1,0 +1,11 @@
+using Foundation;
+
+namespace DraveTia
+{
+	partial class PreferencesWindow
+	{
+		void ReleaseDesignerOutlets ()
+		{
+		}
+	}
+}
