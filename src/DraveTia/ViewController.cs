@@ -129,7 +129,7 @@ namespace DraveTia
 			dmtx_params.CutFile.Value = tbCutFile_Outlet.StringValue;
 			dmtx_params.Step.Value = tbStep_Outlet.StringValue;
 
-			ClassDatamatrixImg dmtx_img = FuncDmtx.CreateDatamatrixImage("QR CODE", DPI_val, dmtx_params,
+			ClassDatamatrixImg dmtx_img = FuncDmtx.CreateDatamatrixImage(code_type, DPI_val, dmtx_params,
 																		  FuncDmtx.CUTTING_MANAGER_MODEL, f_save_path);
 			lblDmtxCode_Clicked.StringValue = "Code: " + dmtx_img.Code;
 
