@@ -7,7 +7,7 @@ using static GlobalVariables.GlobalVar;
 
 namespace DraveTia.Tests
 {
-	// Each test starts the program as the user does and types the commands of shared/JOBS.md
+	// Each test starts the program as the user does and types the commands of the README
 	public class JobTests
 	{
 		private readonly string home = Directory.CreateTempSubdirectory().FullName;
